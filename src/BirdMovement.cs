@@ -3,6 +3,12 @@ using System.Collections;
 using UnityEngine.UI;
 using System.Collections.Generic;
 
+//State of bird
+public enum BIRD_POSITION {LEFT, RIGHT, NONE};
+
+//Block position
+public enum BLOCK_POSITION {LEFT, RIGHT, NONE};
+
 public class BirdMovement : MonoBehaviour
 {
 	//Data

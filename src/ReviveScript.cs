@@ -19,6 +19,7 @@ public class ReviveScript : MonoBehaviour {
 
 
 	public void ReviveAppear(){
+		revivePanel.SetActive (true);
 	}
 
 	

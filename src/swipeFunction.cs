@@ -3,6 +3,9 @@ using System.Collections;
 using System;
 using UnityEngine.UI;
 
+//Direction of the last swipe
+public enum Swipe {None, Left, Right};
+
 /// <summary>
 /// World-select pager: a horizontal swipe of the first touch slides both worlds and both
 /// backgrounds by one page, then input is blocked for 1 second.

@@ -171,12 +171,12 @@ private	Vector3 target;
 	
 	public void SpecialBlock(BIRD_POSITION birdPosition){
 		if(birdPosition == BIRD_POSITION.LEFT){
-			if(gameObject.tag == "wormBlockLeft"){
+			if(gameObject.tag == "wormLeftBlock"){
 				animWormLeft.SetTrigger("WormLeft");
 			}
 		}else{
-			if(gameObject.tag == "wormBlockRight"){
-				animWormLeft.SetTrigger("WormRight");
+			if(gameObject.tag == "wormRightBlock"){
+				animWormRight.SetTrigger("WormRight");
 			}
 		}
 
