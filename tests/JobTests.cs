@@ -3,14 +3,15 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 // The game keeps static state (score, prefs, the loaded scene): one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job, played through the example's scenes and commands as a user would.
+/// The user's side of the example: commands, taps, and what the scene shows.
 /// </summary>
-public class JobTests
+public static class Play
 {
 	public static void Run(params string[] lines)
 	{
@@ -37,7 +38,13 @@ public class JobTests
 	{
 		return GameObject.Find("BirdCharacter").transform.rotation.z == 1f;
 	}
+}
 
+/// <summary>
+/// One test a job, played through the example's scenes and commands as a user would.
+/// </summary>
+public class JobTests
+{
 	[Fact]
 	public void PlayerNameIsSavedAndShownAgain()
 	{

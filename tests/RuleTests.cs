@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using static JobTests;
+using static Play;
 
 /// <summary>
 /// The rules that the jobs rest on: branch hits, star bands, best score, unlock keys, endless
