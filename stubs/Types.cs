@@ -25,7 +25,6 @@ namespace UnityEngine
 		}
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 
@@ -39,7 +38,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 
-		public static readonly Vector3 zero = new Vector3(0, 0, 0);
 		public static readonly Vector3 one = new Vector3(1, 1, 1);
 		public static readonly Vector3 forward = new Vector3(0, 0, 1);
 

@@ -28,6 +28,15 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void TapsWaitForTheBreakingBlock()
+	{
+		Game.Start("Level1.1");
+		Run("click ButtonLeft", "click ButtonLeft", "click ButtonRight", "wait 0.2");
+		Assert.Equal(1, ScoreAdding.score);
+		Assert.Equal(10, Get<BirdMovement>("GameManager").WoodBlock.Count);
+	}
+
+	[Fact]
 	public void RightWormPlaysItsOwnAnimation()
 	{
 		Game.Start("Level1.6");
@@ -105,6 +114,7 @@ public class RuleTests
 			Game.Start("EndlessLevel");
 			BirdMovementEndless game = Get<BirdMovementEndless>("GameManager");
 			ScoreAdding.score = score;
+			Random.InitState(score);
 			Tap("RR");
 			Assert.Equal(14, game.WoodBlock.Count);
 			bool hard = game.WoodBlock.Cast<GameObject>().Skip(6).Any(b => special.Contains(b.tag));
