@@ -46,8 +46,7 @@ namespace UnityEngine
 		// Loads a scene at once (the first one); LoadLevel waits for the end of the frame.
 		public static void Open(string name)
 		{
-			pendingLoad = name;
-			Application.isLoadingLevel = true;
+			RequestLoad(name);
 			Load();
 		}
 
