@@ -2,7 +2,6 @@
 // only hold state (sound, animation, sprites, colliders). Nothing is drawn or played.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace UnityEngine
 {
