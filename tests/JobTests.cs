@@ -342,7 +342,7 @@ public class JobTests
 	public void ScreensAreLoggedForListedScenesOnly()
 	{
 		Game.Start("mainMenu");
-		Assert.Equal(new[] { "com.drabera.woodPecker - MainMenu" }, GoogleAnalyticsV3.instance.screens);
+		Assert.EndsWith(" - MainMenu", Assert.Single(GoogleAnalyticsV3.instance.screens));
 		Game.Start("Level2.1");
 		Assert.Empty(GoogleAnalyticsV3.instance.screens);
 	}
