@@ -438,7 +438,8 @@ public class BirdMovement : MonoBehaviour
 	}
 	
 	void cherryBlock(){
-		if (cherryCon) {
+		// The final block stays for the stage-clear path.
+		if (cherryCon && WoodBlock.Count > 1) {
 			
 			buttonLeft.SetActive(false);
 			buttonRight.SetActive(false);
@@ -518,8 +519,7 @@ public class BirdMovement : MonoBehaviour
 
 	void branchBreakBlock(){
 
-		// Indexing ten blocks ahead throws if fewer than eleven blocks remain in the stack.
-		GameObject block=(GameObject)WoodBlock[currentBlock+10];
+		GameObject block=(GameObject)WoodBlock[currentBlock];
 		Debug.Log(block);
 		Debug.Log("dropBranch");
 
@@ -544,7 +544,7 @@ public class BirdMovement : MonoBehaviour
 				// for the right side.
 				alertSignal.rectTransform.anchoredPosition3D=new Vector2(-151f,160f);
 				breakBranch.transform.position=new Vector3(-3.36f,14.47f,0f);
-				breakBranch.transform.rotation=new Quaternion(0f,0f,0f,0f);
+				breakBranch.transform.rotation=Quaternion.identity;
 				StartCoroutine(moveBranchBreak());
 				Debug.Log("case1");
 				

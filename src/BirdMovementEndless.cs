@@ -529,7 +529,7 @@ public class BirdMovementEndless : MonoBehaviour {
 				// Left alert at -151 and right at 151 mirror the branch at -3.36 and 3.36.
 				alertSignal.rectTransform.anchoredPosition3D = new Vector2 (-151, 160);
 				breakBranch.transform.position = new Vector3 (-3.36f, 14.47f, 0);
-				breakBranch.transform.rotation = new Quaternion (0, 0, 0, 0);
+				breakBranch.transform.rotation = Quaternion.identity;
 				StartCoroutine (moveBranchBreak ());
 				Debug.Log("case1");
 			}
@@ -581,9 +581,9 @@ public class BirdMovementEndless : MonoBehaviour {
 		if (WoodBlock.Count < pattern1.Length) 
 		{
 			Debug.Log ("spawn");
-			// Range(1,6) gives 1 to 5; each score step over 60, 200 and 400 adds 6. A score of 250
-			// gives 13 to 17, so patterns 6, 12, 18, 24, 30 and 36 are never picked.
-			int num = Random.Range (1,6);
+			// Range(1,7) gives 1 to 6; each score step over 60, 200 and 400 adds 6. A score of 250
+			// gives 13 to 18.
+			int num = Random.Range (1,7);
 			if (ScoreAdding.score > 60)
 			{
 				num += 6;

@@ -176,12 +176,12 @@ public class ButtonFunction : MonoBehaviour {
 	//return main menu
 	public void ReturnMainMenu()
 	{
-		Time.timeScale = 1;
 		// Only scene 16 shows an ad on the way to the main menu.
 		if (Application.loadedLevel == 16)
 		{
 			ShowAdMob ();
 		}
+		Time.timeScale = 1;
 		Application.LoadLevel ("mainMenu");
 	}
 		

@@ -21,7 +21,7 @@ public class CheckStar : MonoBehaviour {
 
 	private void StarScore()
 	{
-		// Bands: under 0.33 one star, under 0.66 two, under 1 three. Exactly 0.33, 0.66, 1 or 0
+		// Bands: under 0.33 one star, under 0.66 two, up to 1 three. Exactly 0.33, 0.66 or 0
 		// shows none.
 		if (finalScore > 0 && finalScore <  0.33)
 		{
@@ -44,7 +44,7 @@ public class CheckStar : MonoBehaviour {
 				gameObject.SetActive(true);
 			}
 		}
-		else if (finalScore > 0.66 && finalScore < 1)
+		else if (finalScore > 0.66 && finalScore <= 1)
 		{
 			if (StarLevel == 1)
 			{

@@ -8,7 +8,9 @@ public class ClickEffect : MonoBehaviour {
 	}
 	
 	public void ClickSound () {
-		// Enabling an AudioSource with play on awake set starts its sound.
-		GameObject.Find ("StageManager").GetComponent<AudioSource> ().enabled = true;
+		// Enabling an AudioSource with play on awake set starts its sound; Play replays it on later clicks.
+		AudioSource source = GameObject.Find ("StageManager").GetComponent<AudioSource> ();
+		source.enabled = true;
+		source.Play ();
 	}
 }

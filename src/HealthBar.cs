@@ -85,7 +85,7 @@ public class HealthBar : MonoBehaviour {
 			scoreStarCenter.enabled = true;
 			scoreStarRight.enabled = false;
 		}
-		else if (lifeBar.fillAmount > 0.66 && lifeBar.fillAmount < 1.00)
+		else if (lifeBar.fillAmount > 0.66 && lifeBar.fillAmount <= 1.00)
 		{
 			//active all star
 			scoreStarLeft.enabled = true;

@@ -193,6 +193,15 @@ public class JobTests
 		Assert.True(Get<HealthBar>("Main Camera").Health > 95f);
 		Assert.True(Active("ButtonLeft") && Active("ButtonRight"));
 		Assert.Contains("glow", Get<Animator>("BirdCharacter").triggers);
+
+		// Near the top the cherry stops at the final block, which a tap then clears.
+		Game.Start("Level1.8");
+		Tap("LLRRRRRRRR");
+		Run("wait 3.6");
+		Assert.Equal("finalBlock", ((GameObject)Get<BirdMovement>("GameManager").WoodBlock[0]).tag);
+		Tap("R");
+		Run("wait 3");
+		Assert.True(Active("PanelStageClear"));
 	}
 
 	[Fact]
@@ -211,6 +220,15 @@ public class JobTests
 		Run("hit breakBranch(Clone) BirdCharacter");
 		Assert.True(Active("PanelGameOverDropBranch"));
 		Assert.True(Dead());
+
+		// Near the top too; the left branch falls unturned.
+		Game.Start("Level2.4");
+		Random.InitState(1);
+		Tap("LLRRRRRRRR");
+		Assert.Equal(-151f, Get<Image>("alertSign").rectTransform.anchoredPosition.x);
+		Run("wait 3");
+		Assert.Equal(Quaternion.identity, GameObject.Find("breakBranch(Clone)").transform.rotation);
+		Assert.Equal(3, Get<BirdMovement>("GameManager").WoodBlock.Count);
 	}
 
 	[Fact]
@@ -335,6 +353,16 @@ public class JobTests
 		Tap("LRRRRRLLLRRRRRRRR");
 		Run("wait 3", "click ButtonReplay");
 		Assert.Equal(1, GoogleMobileAdsManager.Instance.shown);
+		Assert.Equal(1f, Time.timeScale);
+
+		// Scene 16 shows one on the way to the menu; with none loaded, time still runs there.
+		Run("send Menu LoadLevel15");
+		Tap("RR");
+		Run("wait 3.6");
+		Tap("LLLLLRRRRR");
+		GoogleMobileAdsManager.Instance.interstitial.Destroy();
+		Run("wait 3", "click ButtonMenu");
+		Assert.Equal("mainMenu", Application.loadedLevelName);
 		Assert.Equal(1f, Time.timeScale);
 	}
 

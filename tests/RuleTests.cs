@@ -55,7 +55,7 @@ public class RuleTests
 		Run("click ConfirmButton", "click Play");
 		string stars = string.Join(" ", Enumerable.Range(1, 4).Select(k =>
 			string.Concat(Enumerable.Range(1, 3).Select(j => Active("Star" + k + "_" + j) ? "*" : "-"))));
-		Assert.Equal("*-- **- *** ---", stars);
+		Assert.Equal("*-- **- *** ***", stars);
 	}
 
 	[Fact]
@@ -64,7 +64,7 @@ public class RuleTests
 		Game.Start("Level1.1");
 		HealthBar bar = Get<HealthBar>("Main Camera");
 		string Stars() => string.Concat(new[] { "StarLeft", "StarCenter", "StarRight" }.Select(s => Get<Image>(s).enabled ? "*" : "-"));
-		Assert.Equal("---", Stars());
+		Assert.Equal("***", Stars());
 		bar.Health = 50f;
 		Run("wait 0.05");
 		Assert.Equal("**-", Stars());
@@ -73,7 +73,7 @@ public class RuleTests
 		Assert.Equal("*--", Stars());
 		bar.Health = 100f;
 		Run("wait 0.05");
-		Assert.Equal("*--", Stars());
+		Assert.Equal("***", Stars());
 	}
 
 	[Fact]
@@ -103,8 +103,8 @@ public class RuleTests
 		Assert.False(Active("ButtonStage3") || Active("ButtonStage4") || Active("ButtonStage13"));
 	}
 
-	// Refills come from patterns 1-5 at a low score, which use prefabs 0-7 only, and from
-	// patterns 19-23 past 400, which all hold a cherry, worm or drop-branch block.
+	// Refills come from patterns 1-6 at a low score, which use prefabs 0-7 only, and from
+	// patterns 19-24 past 400, which all hold a cherry, worm or drop-branch block.
 	[Fact]
 	public void EndlessRefillPatternDependsOnScore()
 	{
