@@ -155,7 +155,7 @@ public class BirdMovement : MonoBehaviour
 		{
 			// Blocks stack upward 2 units apart, so block i sits at y = i * 2, for example index 3
 			// at y = 6.
-			GameObject a = Instantiate (block [i], new Vector3 (0, i * 2, 0), transform.rotation) as GameObject;
+			GameObject a = Instantiate (block [i], new Vector3 (0, i * 2, 0), transform.rotation);
 			WoodBlock.Add (a);
 		}
 
@@ -176,7 +176,7 @@ public class BirdMovement : MonoBehaviour
 
 		// Levels with build index above 2 hide the tap hints from the start; earlier ones hide
 		// them on the first tap.
-		if ((Application.loadedLevel) > 2) {
+		if (Application.loadedLevel > 2) {
 			HideTabTextaImage();
 			
 		}
@@ -334,7 +334,7 @@ public class BirdMovement : MonoBehaviour
 			// bonusTriggered makes sure the stage-clear sequence and the progress save in bonusEnd
 			// start only once.
 			if(!bonusTriggered){
-				(lifeBar.enabled) = true;
+				lifeBar.enabled = true;
 				panelScore.SetActive (true);
 				panelBonus.SetActive (false);
 				bonusTriggered=true;
@@ -380,8 +380,6 @@ public class BirdMovement : MonoBehaviour
 		} else {
 			// currentBlock is set to 0 in Start and never changed here, so the block being broken
 			// is always the bottom of the stack at index 0.
-			GameObject temp = (GameObject)WoodBlock [currentBlock];
-			
 			//Removing from AR
 			WoodBlock.RemoveAt (currentBlock);
 			
@@ -573,7 +571,7 @@ public class BirdMovement : MonoBehaviour
 		// time to move.
 		yield return new WaitForSeconds (3.0f);
 		
-		GameObject fallBranch = Instantiate (breakBranch);
+		Instantiate (breakBranch);
 		alertSignal.enabled=false;
 
 	}

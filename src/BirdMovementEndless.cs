@@ -153,7 +153,7 @@ public class BirdMovementEndless : MonoBehaviour {
 		for (i = 0; i < pattern1.Length; i++)
 		{
 			// Blocks sit two units apart from y = 0 upward, so the first eight fill y = 0 to 14.
-			GameObject g = Instantiate(block[pattern1[i]], new Vector3(0,i*2,0), transform.rotation) as GameObject;
+			GameObject g = Instantiate(block[pattern1[i]], new Vector3(0,i*2,0), transform.rotation);
 			WoodBlock.Add(g);
 		}
 		lifeBar = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<HealthBarEndless>();
@@ -361,7 +361,6 @@ public class BirdMovementEndless : MonoBehaviour {
 		else 
 		{
 			//Normal Idle
-			GameObject temp = (GameObject)WoodBlock[currentBlock];
 			// After removal the next block shifts into currentBlock, so that index now names the
 			// block the bird faces.
 			WoodBlock.RemoveAt (currentBlock);
@@ -510,7 +509,6 @@ public class BirdMovementEndless : MonoBehaviour {
 	//function drop-branch
 	void branchBreakBlock()
 	{
-		GameObject block = (GameObject)WoodBlock[currentBlock];
 		switchPosition ();
 	}
 
@@ -556,7 +554,7 @@ public class BirdMovementEndless : MonoBehaviour {
 	IEnumerator moveBranchBreak()
 	{
 		yield return new WaitForSeconds (6f);
-		var fallBranch = Instantiate (breakBranch);
+		Instantiate (breakBranch);
 		alertSignal.enabled = false;
 	}
 
@@ -596,7 +594,7 @@ public class BirdMovementEndless : MonoBehaviour {
 			{
 				num += 6;
 			}
-			int[] rogue = new int[8];
+			int[] rogue;
 			switch (num)
 			{
 			case 1:
@@ -715,7 +713,7 @@ public class BirdMovementEndless : MonoBehaviour {
 			for (i = 0; i < rogue.Length; i++)
 			{
 				// New blocks stack from y = 14 in steps of 2, above the first tower.
-				GameObject g = Instantiate (block [rogue [i]], new Vector3 (0, (i*2) + 14, 0), transform.rotation) as GameObject;
+				GameObject g = Instantiate (block [rogue [i]], new Vector3 (0, (i*2) + 14, 0), transform.rotation);
 				WoodBlock.Add (g);
 			}
 		}

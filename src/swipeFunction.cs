@@ -52,11 +52,11 @@ public class swipeFunction : MonoBehaviour {
 		if(tweenEffect == true && Input.touches.Length > 0){
 			Touch t = Input.GetTouch(0);
 			if(t.phase == TouchPhase.Began){
-				firstPressPos = new Vector2(t.position.x, t.position.y);
+				firstPressPos = t.position;
 			}
 
 			if(t.phase == TouchPhase.Ended){
-				secondPressPos = new Vector2(t.position.x, t.position.y);
+				secondPressPos = t.position;
 				currentSwipe = new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 				
 				// Swipes shorter than minSwipeLength pixels (200 by default) clear the direction

@@ -158,11 +158,11 @@ private	Vector3 target;
 		Debug.Log(gameObject.transform.GetChild(0).gameObject.name);
 
 		if(woodbreakPosition == BIRD_POSITION.LEFT){
-			GameObject piece = Instantiate(breakPieces) as GameObject;;
+			GameObject piece = Instantiate(breakPieces);
 			piece.GetComponent<Animator>().SetTrigger("left");
 			Destroy (piece, 1f);
 		}else{
-			GameObject piece = Instantiate(breakPieces) as GameObject;;
+			GameObject piece = Instantiate(breakPieces);
 			piece.GetComponent<Animator>().SetTrigger("right");
 			Destroy (piece, 1f);
 		}
