@@ -625,15 +625,15 @@ public class BirdMovement : MonoBehaviour
 	//it is to check incoming dropping branch 
 	public void DeadDropBranch()
 	{
-		BoxCollider2D cloedTab = GameObject.FindGameObjectWithTag ("crackedBranch").GetComponent<BoxCollider2D>();
+		BoxCollider2D branchCollider = GameObject.FindGameObjectWithTag ("crackedBranch").GetComponent<BoxCollider2D>();
 
 		// During the cherry effect the falling branch is harmless: its collider is turned off and
 		// death is skipped.
 		if (cherryCon) {
-						cloedTab.enabled=false;
+						branchCollider.enabled=false;
 				} else {
 
-			cloedTab.enabled=true;
+			branchCollider.enabled=true;
 			panelGameOverDropBranch.SetActive (true);
 			isDead = true;
 			GetComponent<AudioSource> ().Play ();

@@ -515,12 +515,12 @@ public class BirdMovementEndless : MonoBehaviour {
 	void switchPosition()
 	{
 
-		// The upper bound is exclusive, so rangerNum is 1 or 2 and case 3 never runs.
-		int rangerNum = Random.Range(1,3);
-		switch (rangerNum)
+		// The upper bound is exclusive, so randomNum is 1 or 2 and case 3 never runs.
+		int randomNum = Random.Range(1,3);
+		switch (randomNum)
 		{
 		case 1:
-			if (rangerNum == 1) 
+			if (randomNum == 1) 
 			{
 				//appear alert sign
 				alertSignal.enabled = true;
@@ -534,7 +534,7 @@ public class BirdMovementEndless : MonoBehaviour {
 			break;
 		case 2:
 		case 3:
-			if (rangerNum == 2) 
+			if (randomNum == 2) 
 			{
 				//appear alert sign
 				alertSignal.enabled = true;
@@ -594,126 +594,126 @@ public class BirdMovementEndless : MonoBehaviour {
 			{
 				num += 6;
 			}
-			int[] rogue;
+			int[] pattern;
 			switch (num)
 			{
 			case 1:
-				rogue = pattern1;
+				pattern = pattern1;
 				break;
 			case 2:
-				rogue = pattern2;
+				pattern = pattern2;
 				break;
 			case 3:
-				rogue = pattern3;
+				pattern = pattern3;
 				break;
 			case 4:
-				rogue = pattern4;
+				pattern = pattern4;
 				break;
 			case 5:
-				rogue = pattern5;
+				pattern = pattern5;
 				break;
 			case 6:
-				rogue = pattern6;
+				pattern = pattern6;
 				break;
 			case 7:
-				rogue = pattern7;
+				pattern = pattern7;
 				break;
 			case 8:
-				rogue = pattern8;
+				pattern = pattern8;
 				break;
 			case 9:
-				rogue = pattern9;
+				pattern = pattern9;
 				break;
 			case 10:
-				rogue = pattern10;
+				pattern = pattern10;
 				break;
 			case 11:
-				rogue = pattern11;
+				pattern = pattern11;
 				break;
 			case 12:
-				rogue = pattern12;
+				pattern = pattern12;
 				break;
 			case 13:
-				rogue = pattern13;
+				pattern = pattern13;
 				break;
 			case 14:
-				rogue = pattern14;
+				pattern = pattern14;
 				break;
 			case 15:
-				rogue = pattern15;
+				pattern = pattern15;
 				break;
 			case 16:
-				rogue = pattern16;
+				pattern = pattern16;
 				break;
 			case 17:
-				rogue = pattern17;
+				pattern = pattern17;
 				break;
 			case 18:
-				rogue = pattern18;
+				pattern = pattern18;
 				break;
 			case 19:
-				rogue = pattern19;
+				pattern = pattern19;
 				break;
 			case 20:
-				rogue = pattern20;
+				pattern = pattern20;
 				break;
 			case 21:
-				rogue = pattern21;
+				pattern = pattern21;
 				break;
 			case 22:
-				rogue = pattern22;
+				pattern = pattern22;
 				break;
 			case 23:
-				rogue = pattern23;
+				pattern = pattern23;
 				break;
 			case 24:
-				rogue = pattern24;
+				pattern = pattern24;
 				break;
 			case 25:
-				rogue = pattern25;
+				pattern = pattern25;
 				break;
 			case 26:
-				rogue = pattern26;
+				pattern = pattern26;
 				break;
 			case 27:
-				rogue = pattern27;
+				pattern = pattern27;
 				break;
 			case 28:
-				rogue = pattern28;
+				pattern = pattern28;
 				break;
 			case 29:
-				rogue = pattern29;
+				pattern = pattern29;
 				break;
 			case 30:
-				rogue = pattern30;
+				pattern = pattern30;
 				break;
 			case 31:
-				rogue = pattern31;
+				pattern = pattern31;
 				break;
 			case 32:
-				rogue = pattern32;
+				pattern = pattern32;
 				break;
 			case 33:
-				rogue = pattern33;
+				pattern = pattern33;
 				break;
 			case 34:
-				rogue = pattern34;
+				pattern = pattern34;
 				break;
 			case 35:
-				rogue = pattern35;
+				pattern = pattern35;
 				break;
 			case 36:
-				rogue = pattern36;
+				pattern = pattern36;
 				break;
 			default:
-				rogue = pattern1;
+				pattern = pattern1;
 				break;
 			}
 			//setblock position
-			for (i = 0; i < rogue.Length; i++)
+			for (i = 0; i < pattern.Length; i++)
 			{
 				// New blocks stack from y = 14 in steps of 2, above the first tower.
-				GameObject g = Instantiate (block [rogue [i]], new Vector3 (0, (i*2) + 14, 0), transform.rotation);
+				GameObject g = Instantiate (block [pattern [i]], new Vector3 (0, (i*2) + 14, 0), transform.rotation);
 				WoodBlock.Add (g);
 			}
 		}

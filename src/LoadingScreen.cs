@@ -37,10 +37,10 @@ public class LoadingScreen : MonoBehaviour {
 		spriteRenderer = loadingScreenImage.GetComponent<SpriteRenderer>();
 		loadingScreen = loadingScreenImage.transform;
 		loadingScreen.localScale = new Vector3 (1.7f, 2.2f, 1f);
-        float height = Screen.width;
-        float weight = Screen.height;
+        float width = Screen.width;
+        float height = Screen.height;
         // Screen.height divided by Screen.width; a 1080x1920 portrait screen logs about 1.78.
-        float ratio = weight / height;
+        float ratio = height / width;
         Debug.Log(ratio);        
 	}
 	void Update () {

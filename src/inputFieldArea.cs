@@ -8,7 +8,7 @@ public class inputFieldArea : MonoBehaviour {
 	GameObject panelConfirmName;
 	GameObject title;
 
-	string namee = string.Empty;
+	string playerName = string.Empty;
 	/// <summary>
 	/// Find runs before Start hides Play and title, because inactive objects cannot be found; all
 	/// four objects must be active at this point.
@@ -23,8 +23,8 @@ public class inputFieldArea : MonoBehaviour {
 		playButton.SetActive(false);
 		title.SetActive (false);
 		// A missing key returns an empty string, so the field starts blank on first launch.
-		namee = PlayerPrefs.GetString("playerName");
-		this.gameObject.GetComponent<InputField>().text = namee;
+		playerName = PlayerPrefs.GetString("playerName");
+		this.gameObject.GetComponent<InputField>().text = playerName;
 	}
 
 	void Update () {
