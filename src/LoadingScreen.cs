@@ -53,7 +53,7 @@ public class LoadingScreen : MonoBehaviour {
 		} else {
 			// Hides once more than 2 seconds have built up after loading ends; activetime then
 			// stops the timer until the next load.
-			if (loadingTimer > 2) {
+			if (loadingTimer > second) {
 				Debug.Log("loadingScreen");
 				if(GameObject.Find ("LoadingScreenBlocker")){
 					GameObject.Find ("LoadingScreenBlocker").SetActive(false);
