@@ -5,7 +5,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// The rules that the jobs rest on: branch hits, star bands, best score, unlock keys, endless
+/// The rules that the game rests on: branch hits, star bands, best score, unlock keys, endless
 /// patterns, the cherry's immunity and the swipe limits.
 /// </summary>
 public class RuleTests

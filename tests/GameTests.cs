@@ -41,9 +41,10 @@ public static class Play
 }
 
 /// <summary>
-/// One test a job, played through the example's scenes and commands as a user would.
+/// What the game does, one test each, played through the example's scenes and commands as a
+/// user would.
 /// </summary>
-public class JobTests
+public class GameTests
 {
 	[Fact]
 	public void PlayerNameIsSavedAndShownAgain()
